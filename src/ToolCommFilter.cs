@@ -74,11 +74,9 @@ namespace Lottery.TrendTool
                     foreach (string number in arrNumbers)
                     {
                         int num = 0;
-                        // Only three-character entries are kept, and an entry is skipped when the
-                        // raw text is already in the list. The list holds comma-joined forms such
-                        // as "1,2,3", so this check rarely matches and repeats can still get
-                        // through.
-                        if (number.Trim().Length != 3 || listNumbers.Contains(number))
+                        // Only three-character entries are kept, and an entry is skipped when its
+                        // comma-joined form, such as "1,2,3", is already in the list.
+                        if (number.Trim().Length != 3 || listNumbers.Contains(string.Join(",", number.ToCharArray())))
                             continue;
                         if (int.TryParse(number, out num))
                         {
@@ -168,7 +166,8 @@ namespace Lottery.TrendTool
                     for (int i = 0; i < arrNumbers.Length; i++)
                     {
                         int num = 0;
-                        if (arrNumbers[i].Trim().Length != 3 || listNumbers.Contains(arrNumbers[i]))
+                        // An entry already in the list in its comma-joined form is skipped.
+                        if (arrNumbers[i].Trim().Length != 3 || listNumbers.Contains(string.Join(",", arrNumbers[i].ToCharArray())))
                             continue;
                         if (int.TryParse(arrNumbers[i], out num))
                         {
