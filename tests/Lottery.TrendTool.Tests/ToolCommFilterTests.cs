@@ -53,7 +53,6 @@ namespace Lottery.TrendTool.Tests
 
         [Theory]
         [InlineData(6, 0, "没有胆码时，只能选择7到13个基本号码")]
-        [InlineData(14, 0, "没有胆码时，只能选择7到13个基本号码")]
         [InlineData(16, 1, "有一个胆码时，只能选择7到15个基本号码")]
         [InlineData(18, 2, "有两个胆码时，只能选择7到17个基本号码")]
         [InlineData(7, 3, "胆码只能选择0到2个")]

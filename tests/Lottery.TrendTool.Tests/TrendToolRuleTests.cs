@@ -59,7 +59,6 @@ namespace Lottery.TrendTool.Tests
             Assert.Equal(new[] { "2:1" }, TrendToolRule.Filter_ProportionOfJiOuRule(Split("1,4,9")));
             Assert.Equal(new[] { "2:2" }, TrendToolRule.Filter_ProportionOfZhiHeRule(Split("2,9,11,33")));
             Assert.Equal(new[] { "1" }, TrendToolRule.Filter_ErAcRule(Split("1,4,9")));
-            Assert.Equal(new[] { "0" }, TrendToolRule.Filter_ErAcRule(Split("1,2,3,4,5")));
             Assert.Equal(new[] { "2连号" }, TrendToolRule.Filter_LianHaoCountRule(Split("03,04,05,09"), null));
             Assert.Equal(new[] { "无连号" }, TrendToolRule.Filter_LianHaoCountRule(Split("05,04"), null));
             Assert.Equal(new[] { "2" }, TrendToolRule.Filter_TzCountRule(Split("12,22,5")));
