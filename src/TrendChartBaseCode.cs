@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using Lottery.Common;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -14,24 +15,25 @@ namespace Lottery.TrendTool
         }
 
         #region 旋转矩阵表
-        private static readonly string ssqCode = BuildCode(6, 8, 20);
-        private static readonly string qlcCode = BuildCode(7, 8, 20);
-        private static readonly string dltCode = BuildCode(5, 7, 18);
+        // 每张表在第一次用到时生成一次
+        private static readonly Lazy<string> ssqCode = new Lazy<string>(() => BuildCode(6, 8, 20));
+        private static readonly Lazy<string> qlcCode = new Lazy<string>(() => BuildCode(7, 8, 20));
+        private static readonly Lazy<string> dltCode = new Lazy<string>(() => BuildCode(5, 7, 18));
 
         /// <summary>
         /// 双色球中六保五：选 8 到 20 个红球，第 n-8 行，每注 6 个位置
         /// </summary>
-        public static StringBuilder BASE_SSQ_CODE { get { return new StringBuilder(ssqCode); } }
+        public static StringBuilder BASE_SSQ_CODE { get { return new StringBuilder(ssqCode.Value); } }
 
         /// <summary>
         /// 七乐彩中七保六：选 8 到 20 个号码，第 n-8 行，每注 7 个位置
         /// </summary>
-        public static StringBuilder BSAE_QLC_CODE { get { return new StringBuilder(qlcCode); } }
+        public static StringBuilder BSAE_QLC_CODE { get { return new StringBuilder(qlcCode.Value); } }
 
         /// <summary>
         /// 大乐透5保4：选 7 到 18 个前区号码，第 n-7 行，每注 5 个位置
         /// </summary>
-        public static StringBuilder BASE_DLT_CODE { get { return new StringBuilder(dltCode); } }
+        public static StringBuilder BASE_DLT_CODE { get { return new StringBuilder(dltCode.Value); } }
 
         /// <summary>
         /// 生成旋转矩阵表：每个选号个数一行，行间用 ','，注间用 '\n'，注内为从 1 开始的位置，用 ' ' 分隔。
