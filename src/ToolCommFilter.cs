@@ -223,9 +223,8 @@ namespace Lottery.TrendTool
             ArrayList comibe = new ArrayList();
             
             int INT = 0;
-            // Only dms[0] is tested for empty; if dms is non-null but empty, this line throws
-            // IndexOutOfRangeException.
-            if (dms != null&&!(string.IsNullOrEmpty(dms[0])))
+            // Null, empty and [""] bankers all count as none.
+            if (dms != null&&dms.Length != 0&&!(string.IsNullOrEmpty(dms[0])))
                 INT = dms.Length;
             else
                 INT = 0;
@@ -331,6 +330,9 @@ namespace Lottery.TrendTool
             else
             {
                 ArrayList result = new ArrayList();
+                // Fewer than m items give no combination.
+                if (jbslist.Count < m)
+                    return result;
                 // When exactly m items are left there is only one combination: all of them.
                 if (jbslist.Count == m)
                 {
@@ -372,9 +374,8 @@ namespace Lottery.TrendTool
             ArrayList alist = new ArrayList();
             a = jiben.Split(',');
             alist.AddRange(a);
-            // dan must not be null here; a call with null dms throws, because dms is passed
-            // straight through.
-            if (dan.Length != 0 && !(string.IsNullOrEmpty(dan[0])))
+            // Null bankers add nothing.
+            if (dan != null && dan.Length != 0 && !(string.IsNullOrEmpty(dan[0])))
             {
                 alist.AddRange(dan);
             }
@@ -398,10 +399,9 @@ namespace Lottery.TrendTool
             ArrayList alist = new ArrayList();
             ArrayList comibe = new ArrayList();
             int INT = 0;
-            // No range check is made here: each play is 7 numbers, so with d bankers 7 - d are
-            // chosen. A banker count above 5 falls back to choosing 7, which gives plays longer
-            // than 7 numbers.
-            if (dms != null&&!(string.IsNullOrEmpty(dms[0])))
+            // Each play is 7 numbers, so with d bankers 7 - d are chosen. More than 6 bankers
+            // give the message alone.
+            if (dms != null&&dms.Length != 0&&!(string.IsNullOrEmpty(dms[0])))
                 INT = dms.Length;
             else
                 INT = 0;
@@ -425,9 +425,12 @@ namespace Lottery.TrendTool
                 case 5:
                     comibe = GetCombination(jbslist, 2);
                     break;
-                default:
-                    comibe = GetCombination(jbslist, 7);
+                case 6:
+                    comibe = GetCombination(jbslist, 1);
                     break;
+                default:
+                    num.Add("胆码只能选择0到6个");
+                    return num;
             }
             //把得到的和胆码相加
             for (int i = 0; i < comibe.Count; i++)

@@ -49,6 +49,8 @@ namespace Lottery.TrendTool.Tests
             plays = ToolCommFilter.GetBaseSsqNumber(bases, new[] { "33" });
             Assert.Equal(21, plays.Count);
             Assert.All(plays, p => Assert.EndsWith(",33", p));
+            Assert.Equal(7, ToolCommFilter.GetBaseSsqNumber(bases, null).Count);
+            Assert.Equal(7, ToolCommFilter.GetBaseSsqNumber(bases, new string[0]).Count);
         }
 
         [Theory]
@@ -71,6 +73,18 @@ namespace Lottery.TrendTool.Tests
             Assert.Equal(8, plays.Count);
             Assert.Contains("01,02,03,04,05,06,08", plays);
             Assert.Equal(28, ToolCommFilter.GetBaseQlcNumber(bases, new[] { "30" }).Count);
+            Assert.Equal(8, ToolCommFilter.GetBaseQlcNumber(bases, null).Count);
+        }
+
+        [Fact]
+        public void GetBaseQlcNumber_KeepsEveryPlayAtSevenNumbers()
+        {
+            string[] bases = { "01", "02", "03", "04", "05" };
+            Assert.Empty(ToolCommFilter.GetBaseQlcNumber(bases, new[] { "" }));
+            List<string> plays = ToolCommFilter.GetBaseQlcNumber(bases, new[] { "20", "21", "22", "23", "24", "25" });
+            Assert.Equal(5, plays.Count);
+            Assert.All(plays, p => Assert.Equal(7, p.Split(',').Length));
+            Assert.Equal(new[] { "胆码只能选择0到6个" }, ToolCommFilter.GetBaseQlcNumber(bases, new[] { "20", "21", "22", "23", "24", "25", "26" }));
         }
         #endregion
 
