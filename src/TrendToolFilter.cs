@@ -130,8 +130,8 @@ namespace Lottery.TrendTool
         {
             string paraname = "FilterName_" + content.Id;
             // Spaces are stripped so the value matches the fixed labels compared below. A missing
-            // "FilterName_{Id}" key makes the indexer return null, and ToString then throws.
-            string contentData = (jObject[paraname]).ToString().Trim().Replace(" ", "");
+            // "FilterName_{Id}" key, or no jObject, reads as "".
+            string contentData = (jObject?[paraname]?.ToString() ?? "").Trim().Replace(" ", "");
             switch (filterType)
             {
                 case FilterType.SZQHE:

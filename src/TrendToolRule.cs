@@ -1116,7 +1116,7 @@ namespace Lottery.TrendTool
         {
             // Each checkbox value is mapped to the number of equal digit pairs in a three-digit
             // number: 组六 = 0 pairs, 组三 = 1 pair, 豹子 = 3 pairs. Two equal pairs cannot occur among
-            // three digits. A key missing from jObject makes ToString throw on the null token.
+            // three digits. A key missing from jObject, or no jObject, reads as "".
             string baoZiStr = "";
             string[] zuheJiaTypeNames = new string[]
             {
@@ -1126,7 +1126,7 @@ namespace Lottery.TrendTool
             };
             foreach (var zuhea in zuheJiaTypeNames)
             {
-                var baozi = jObject[zuhea].ToString();
+                var baozi = jObject?[zuhea]?.ToString() ?? "";
                 if (baozi == "组三") baozi = "1";
                 else if (baozi == "组六") baozi = "0";
                 else if (baozi == "豹子") baozi = "3";
@@ -1158,7 +1158,7 @@ namespace Lottery.TrendTool
                 }
             }
 
-            var zuhe = jObject["zuhe"].ToString();
+            var zuhe = jObject?["zuhe"]?.ToString() ?? "";
             if ("组选" == zuhe) zuhe = "1";
             // In group mode, numbers that are permutations of an earlier one are removed, and only
             // the first occurrence in list order is kept. Example: 1,2,3 stays and a later 3,2,1
@@ -1279,6 +1279,13 @@ namespace Lottery.TrendTool
             // Empty settings add nothing.
             if (string.IsNullOrEmpty(Contents))
                 return;
+            // The 8..20 bound keeps the row index count - 8 within the table rows this method
+            // reads.
+            if (content.Count < 8 || content.Count > 20)
+            {
+                numbers.Add("红球基本号只能是8至20个，请返回重新选号...");
+                return;
+            }
             ///红6蓝1中4(不改变结果)
 
             #region 算码方法
@@ -1334,12 +1341,12 @@ namespace Lottery.TrendTool
 
         /// <summary>
         /// The setting is read from jObject under "FilterName_" plus the item id, with all spaces
-        /// removed. A missing key throws on the null token.
+        /// removed. A missing key, or no jObject, reads as "".
         /// </summary>
         private static string GetContentsData(TrendToolInfo content, FilterType filterType, JObject jObject)
         {
             string filterName = "FilterName_" + content.Id.ToString();
-            string Contents = jObject[filterName].ToString().Trim().Replace(" ", "");
+            string Contents = (jObject?[filterName]?.ToString() ?? "").Trim().Replace(" ", "");
             switch (filterType)
             {
                 case FilterType.HeZhi012Filter:     //和值012路过滤
@@ -1390,7 +1397,7 @@ namespace Lottery.TrendTool
 
             ///红8蓝1中7(不改变结果)
             string[] strings = Contents.Split(',');
-            if (strings.Length == 0)
+            if (string.IsNullOrEmpty(Contents))
             {
                 numbers.Add("没有选择红球基本号码，请重新选择...");
                 return;
@@ -1469,7 +1476,7 @@ namespace Lottery.TrendTool
             string[] dltItemsl = Contents.Split(',');
 
             ///红7蓝1中5(不改变结果)
-            if (dltItemsl.Length == 0)
+            if (string.IsNullOrEmpty(Contents))
             {
                 numbers.Add("没有选择红球基本号码，请重新选择...");
                 return;

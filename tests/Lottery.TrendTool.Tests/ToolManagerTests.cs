@@ -72,6 +72,13 @@ namespace Lottery.TrendTool.Tests
         }
 
         [Fact]
+        public void RunFilter_SkipsConditionsThatWereNotSubmitted()
+        {
+            Assert.Equal(1000, new ToolManager().RunFilter(1, new List<string>(AllThreeDigits)).Count);
+            Assert.Equal(271, new ToolManager().RunFilter(1, new List<string>(AllThreeDigits), new JObject { ["FilterName_7"] = ",1" }).Count);
+        }
+
+        [Fact]
         public void RunFilter_ShaHaoLimitsTheDigitsToItsPositions()
         {
             Assert.All(Run(1, AllThreeDigits, "FilterName_11", ",5"), n => Assert.Equal('5', n[2]));
@@ -122,6 +129,7 @@ namespace Lottery.TrendTool.Tests
             List<string> tickets = Run(3, new List<string>(), "FilterName_202", string.Join(",", chosen));
             Assert.All(tickets, t => Assert.Equal(6, t.Split(',').Distinct().Intersect(chosen).Count()));
             AssertPromise(chosen, tickets, 6);
+            Assert.Equal(new[] { "红球基本号只能是8至20个，请返回重新选号..." }, Run(3, new List<string>(), "FilterName_202", string.Join(",", chosen.Take(7))));
 
             List<string> ac = Run(3, new List<string>(), "FilterName_202", string.Join(",", chosen), "FilterName_205", ",7,8");
             Assert.InRange(ac.Count, 1, tickets.Count - 1);
