@@ -85,7 +85,7 @@ namespace Lottery.TrendTool
                             // produces.
                             for (int i = 0; i < number.Length; i++)
                                 strTemp += (i != 0 ? "," : "") +
-                                           number.ToString().Substring(i, 1);
+                                           number.Substring(i, 1);
                             listNumbers.Add(strTemp);
                         }
                     }
@@ -174,7 +174,7 @@ namespace Lottery.TrendTool
                             string strTemp = string.Empty;
                             for (int j = 0; j < arrNumbers[i].Length; j++)
                                 strTemp += (j != 0 ? "," : "") +
-                                           arrNumbers[i].ToString().Substring(j, 1);
+                                           arrNumbers[i].Substring(j, 1);
                             listNumbers.Add(strTemp);
                         }
                     }
@@ -222,16 +222,16 @@ namespace Lottery.TrendTool
             ArrayList alist = new ArrayList();
             ArrayList comibe = new ArrayList();
             
-            int INT = 0;
+            int dmCount = 0;
             // Null, empty and [""] bankers all count as none.
             if (dms != null&&dms.Length != 0&&!(string.IsNullOrEmpty(dms[0])))
-                INT = dms.Length;
+                dmCount = dms.Length;
             else
-                INT = 0;
+                dmCount = 0;
             // The base-number limits grow with the banker count: 0 bankers allow 7 to 13, 1 allows
             // 7 to 15, 2 allows 7 to 17. On failure the returned list holds a single message
             // string, not numbers, so callers must tell the two apart.
-            switch (INT)
+            switch (dmCount)
             {
                 case 0:
                     if (jbslist.Count < 7 || jbslist.Count > 13)
@@ -262,7 +262,7 @@ namespace Lottery.TrendTool
             
             // Each play needs 6 numbers in total, so (6 - banker count) are chosen from the base
             // numbers. Cases 3 to 5 cannot be reached because the check above already returned.
-            switch (INT)
+            switch (dmCount)
             {
                 case 0:
                     // GetCombination takes items out of jbslist as it recurses, so jbslist must
@@ -398,14 +398,14 @@ namespace Lottery.TrendTool
             ArrayList jbslist = new ArrayList(jbs);
             ArrayList alist = new ArrayList();
             ArrayList comibe = new ArrayList();
-            int INT = 0;
+            int dmCount = 0;
             // Each play is 7 numbers, so with d bankers 7 - d are chosen. More than 6 bankers
             // give the message alone.
             if (dms != null&&dms.Length != 0&&!(string.IsNullOrEmpty(dms[0])))
-                INT = dms.Length;
+                dmCount = dms.Length;
             else
-                INT = 0;
-            switch (INT)
+                dmCount = 0;
+            switch (dmCount)
             {
                 case 0:
                     comibe = GetCombination(jbslist, 7);
@@ -493,9 +493,9 @@ namespace Lottery.TrendTool
                 string str3 = string.Empty;
                 for (int i = 0; i < q3temp.Count; i++)
                 {
-                    str1 = q3temp[i].ToString().Substring(0, 1);
-                    str2 = q3temp[i].ToString().Substring(1, 1);
-                    str3 = q3temp[i].ToString().Substring(2, 1);
+                    str1 = q3temp[i].Substring(0, 1);
+                    str2 = q3temp[i].Substring(1, 1);
+                    str3 = q3temp[i].Substring(2, 1);
                     q3Array.Add(str1 + str2 + str3);
                     q3Array.Add(str1 + str3 + str2);
                     q3Array.Add(str2 + str1 + str3);
@@ -509,7 +509,7 @@ namespace Lottery.TrendTool
             var q3t = new List<string>();
             for (int i = 0; i < q3temp.Count; i++)
             {
-                if (q3temp[i].ToString().Trim().Length != 3 || q3t.Contains(q3temp[i]))
+                if (q3temp[i].Trim().Length != 3 || q3t.Contains(q3temp[i]))
                     continue;
                 q3t.Add(q3temp[i]);
             }
@@ -536,9 +536,9 @@ namespace Lottery.TrendTool
                 string str3 = string.Empty;
                 for (int i = 0; i < h3.Count; i++)
                 {
-                    str1 = h3[i].ToString().Substring(0, 1);
-                    str2 = h3[i].ToString().Substring(1, 1);
-                    str3 = h3[i].ToString().Substring(2, 1);
+                    str1 = h3[i].Substring(0, 1);
+                    str2 = h3[i].Substring(1, 1);
+                    str3 = h3[i].Substring(2, 1);
                     h3Array.Add(str1 + str2 + str3);
                     h3Array.Add(str1 + str3 + str2);
                     h3Array.Add(str2 + str1 + str3);
@@ -553,7 +553,7 @@ namespace Lottery.TrendTool
             List<string> h3t = new List<string>();
             for (int i = 0; i < h3.Count; i++)
             {
-                if (h3[i].ToString().Trim().Length != 3 || h3t.Contains(h3[i]))
+                if (h3[i].Trim().Length != 3 || h3t.Contains(h3[i]))
                     continue;
                 h3t.Add(h3[i]);
             }
@@ -566,13 +566,13 @@ namespace Lottery.TrendTool
                 {
                     // Only pairs whose shared digit matches are joined, so 123 with 345 gives
                     // "1,2,3,4,5", while 123 with 445 gives nothing.
-                    result = IsConnection(q3temp[i].ToString(), h3[j].ToString());
+                    result = IsConnection(q3temp[i], h3[j]);
                     if (result.Trim().Length > 0)
                     {
                         string strTemp = string.Empty;
                         for (int k = 0; k < result.Length; k++)
                             strTemp += (k != 0 ? "," : "") +
-                                       result.ToString().Substring(k, 1);
+                                       result.Substring(k, 1);
                         retList.Add(strTemp);
                     }
                 }
@@ -613,7 +613,7 @@ namespace Lottery.TrendTool
             List<FC3DInfo> lstFC = new List<FC3DInfo>();
             // Draws are ordered newest first. When endTerm is 0 or less there is no upper bound;
             // otherwise both ends are inclusive.
-            lstFC = Caches.GetFC3DList().ToList().OrderByDescending(x => x.Term).ToList();
+            lstFC = Caches.GetFC3DList().OrderByDescending(x => x.Term).ToList();
             foreach (FC3DInfo fc3d in lstFC)
             {
                 if (endTerm > 0)
@@ -638,7 +638,7 @@ namespace Lottery.TrendTool
         public static List<string> Get3DList(int days)
         {
             List<string> list = new List<string>();
-            IList<FC3DInfo> lstFC = Caches.GetFC3DList().ToList().OrderByDescending(x => x.Term).ToList();
+            IList<FC3DInfo> lstFC = Caches.GetFC3DList().OrderByDescending(x => x.Term).ToList();
             if (lstFC.Count > 0)
             {
                 int count = lstFC.Count;
@@ -660,8 +660,7 @@ namespace Lottery.TrendTool
         public static List<string> Get3DList()
         {
             List<string> list = new List<string>();
-            IList<FC3DInfo> lstFC = new List<FC3DInfo>();
-            lstFC = Caches.GetFC3DList().ToList().OrderByDescending(x => x.Term).ToList();
+            IList<FC3DInfo> lstFC = Caches.GetFC3DList().OrderByDescending(x => x.Term).ToList();
             foreach (FC3DInfo fc3d in lstFC)
             {
                 list.Add(string.Join(",", fc3d.OpenCode));
@@ -681,8 +680,7 @@ namespace Lottery.TrendTool
         public static List<string> GetP3List(int beginTerm, int endTerm)
         {
             List<string> list = new List<string>();
-            IList<TCP3Info> lstFC = new List<TCP3Info>();
-            lstFC = Caches.GetTCP3List().ToList().OrderByDescending(x => x.Term).ToList();
+            IList<TCP3Info> lstFC = Caches.GetTCP3List().OrderByDescending(x => x.Term).ToList();
 
             foreach (TCP3Info fc in lstFC)
             {
@@ -725,9 +723,7 @@ namespace Lottery.TrendTool
         public static List<string> GetP3List(int days)
         {
             List<string> list = new List<string>();
-            IList<TCP3Info> lstFC = new List<TCP3Info>();
-
-            lstFC = Caches.GetTCP3List().ToList().OrderByDescending(x => x.Term).ToList();
+            IList<TCP3Info> lstFC = Caches.GetTCP3List().OrderByDescending(x => x.Term).ToList();
 
             if (lstFC.Count > 0)
             {
@@ -754,8 +750,7 @@ namespace Lottery.TrendTool
         public static List<string> GetP3List()
         {
             List<string> list = new List<string>();
-            IList<TCP3Info> lstFC = new List<TCP3Info>();
-            lstFC = Caches.GetTCP3List().ToList().OrderByDescending(x => x.Term).ToList();
+            IList<TCP3Info> lstFC = Caches.GetTCP3List().OrderByDescending(x => x.Term).ToList();
             foreach (TCP3Info fc in lstFC)
             {
                 string str = "";
@@ -786,7 +781,7 @@ namespace Lottery.TrendTool
             {
                 // Each filter item reads its own request field; the item is left out only when
                 // that field is exactly "排除选中", and a null item always counts as included.
-                string str = "FilterName_" + include.Id.ToString();
+                string str = "FilterName_" + include.Id;
                 string a = WRequest.GetString(str).Trim();
                 if ("排除选中" == a)
                 {
