@@ -70,8 +70,8 @@ namespace Lottery.TrendTool
                 return;
             // Find returns null when no child is marked IsInclude, and that null is passed
             // straight to GetIncludeData.
-            var _parent = childs.Find(x => x.FilterCodeType == FilterCodeType.IsInclude);
-            var includeData = ToolCommFilter.GetIncludeData(_parent);
+            var includeItem = childs.Find(x => x.FilterCodeType == FilterCodeType.IsInclude);
+            var includeData = ToolCommFilter.GetIncludeData(includeItem);
             var itemContents = childs.FindAll(x => x.FilterCodeType == FilterCodeType.ItemContent);
             foreach (var content in itemContents)
             {
@@ -98,7 +98,7 @@ namespace Lottery.TrendTool
                 //开始核心的过滤条件处理 
                 for (int i = 0; i < numbers.Count; i++)
                 {
-                    var number = numbers[i].ToString();
+                    var number = numbers[i];
                     bool isNeed = TrendToolRule.NumberIsNeed(number, includeData, conts, content, filterType);
                     if (isNeed)
                     {

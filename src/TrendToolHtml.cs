@@ -42,8 +42,7 @@ namespace Lottery.TrendTool
                 var items = ls.FindAll(x => x.PageID == parent.PageID).OrderBy(o => o.ParentID).ThenBy(o => o.ToolOrder).ToList();
                 sb.Append(GetToolHtml(parent.Id, items));
             }
-            string html = sb.ToString();
-            return html;
+            return sb.ToString();
         }
 
         /// <summary>
@@ -61,9 +60,9 @@ namespace Lottery.TrendTool
             sb.Append(GetHTML(_parent, childs.Count > 0));//生成父类的HTML
 
             //子类
-            for (int base1 = 0; base1 < childs.Count; base1++)
+            for (int i = 0; i < childs.Count; i++)
             {
-                var child = childs[base1];
+                var child = childs[i];
                 var childNext = childList.FindAll(x => x.ParentID == child.Id);
                 string p1 = "";
                 if (childNext.Count > 0)
@@ -79,7 +78,7 @@ namespace Lottery.TrendTool
                 // Each child replaces the content placeholder. A fresh placeholder is appended
                 // again unless this is the last child, so siblings come out in ToolOrder and no
                 // placeholder remains.
-                sb.Replace(content, p1 + (base1 + 1 == childs.Count ? "" : content));
+                sb.Replace(content, p1 + (i + 1 == childs.Count ? "" : content));
             }
             return sb.ToString();
         }
