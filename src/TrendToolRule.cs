@@ -117,13 +117,13 @@ namespace Lottery.TrendTool
                     break;
 
                 case FilterType.P5ZhuHe_012:                    //0路组合式形态过滤
-                    results = Filte_P5ZhuHe0Rule(oneNumber);
+                    results = Filter_P5ZhuHe0Rule(oneNumber);
                     break;
                 case FilterType.P5ZhuHe_1:                      //1路组合式形态过滤
-                    results = Filte_P5ZhuHe1Rule(oneNumber);
+                    results = Filter_P5ZhuHe1Rule(oneNumber);
                     break;
                 case FilterType.P5ZhuHe_2:                      //2路组合式形态过滤
-                    results = Filte_P5ZhuHe2Rule(oneNumber);
+                    results = Filter_P5ZhuHe2Rule(oneNumber);
                     break;
 
                 case FilterType.AcErFilter:                     //AC值过滤
@@ -394,7 +394,7 @@ namespace Lottery.TrendTool
             }
 
             List<string> results = new List<string>();
-            results.Add(daCount.ToString() + ":" + xiaoCount.ToString());
+            results.Add(daCount + ":" + xiaoCount);
             return results;
         }
 
@@ -537,8 +537,7 @@ namespace Lottery.TrendTool
             {
                 for (int j = i + 1; j < numbers.Count; j++)
                 {
-                    string s = string.Empty;
-                    s = Math.Abs((int.Parse(numbers[i]) - int.Parse(numbers[j]))).ToString();//这里要变为字符串
+                    string s = Math.Abs(int.Parse(numbers[i]) - int.Parse(numbers[j])).ToString();//这里要变为字符串
                     if (!results.Contains(s)) results.Add(s);
                 }
             }
@@ -564,8 +563,7 @@ namespace Lottery.TrendTool
             {
                 for (int j = i + 1; j < numbers.Count; j++)
                 {
-                    string s = string.Empty;
-                    s = (int.Parse(numbers[i]) + int.Parse(numbers[j])).ToString();  //这里要变为字符串
+                    string s = (int.Parse(numbers[i]) + int.Parse(numbers[j])).ToString();  //这里要变为字符串
                     if (!results.Contains(s)) results.Add(s);
                 }
             }
@@ -793,7 +791,7 @@ namespace Lottery.TrendTool
             var num = int.Parse(numbers[numbers.Count - 1]) - int.Parse(numbers[0]);
 
             List<string> result = new List<string>();
-            var rs = (num).ToString();
+            var rs = num.ToString();
             result.Add(rs);
             return result;
         }
@@ -1042,7 +1040,7 @@ namespace Lottery.TrendTool
         /// <param name="number"></param>
         /// <returns></returns>
         [ToolFunctionAttr("0路组合式形态过滤-(P5)", FilterType.P5ZhuHe_012)]
-        public static List<string> Filte_P5ZhuHe0Rule(string number)
+        public static List<string> Filter_P5ZhuHe0Rule(string number)
         {
             // Yields the sorted residue pattern only when the digit sum mod 3 is 0. For any other
             // sum the list holds "", which leaves such numbers out of any match.
@@ -1064,7 +1062,7 @@ namespace Lottery.TrendTool
         /// <param name="number"></param>
         /// <returns></returns>
         [ToolFunctionAttr("1路组合式形态过滤-(P5)", FilterType.P5ZhuHe_1)]
-        public static List<string> Filte_P5ZhuHe1Rule(string number)
+        public static List<string> Filter_P5ZhuHe1Rule(string number)
         {
             string results = string.Empty;
             var numbers = new List<string>(number.Split(','));
@@ -1085,7 +1083,7 @@ namespace Lottery.TrendTool
         /// <param name="number"></param>
         /// <returns></returns>
         [ToolFunctionAttr("2路组合式形态过滤-(P5)", FilterType.P5ZhuHe_2)]
-        public static List<string> Filte_P5ZhuHe2Rule(string number)
+        public static List<string> Filter_P5ZhuHe2Rule(string number)
         {
             string results = string.Empty;
             var numbers = new List<string>(number.Split(','));
@@ -1124,13 +1122,13 @@ namespace Lottery.TrendTool
                 "zuhe6",
                 "baozi"
             };
-            foreach (var zuhea in zuheJiaTypeNames)
+            foreach (var typeName in zuheJiaTypeNames)
             {
-                var baozi = jObject?[zuhea]?.ToString() ?? "";
-                if (baozi == "组三") baozi = "1";
-                else if (baozi == "组六") baozi = "0";
-                else if (baozi == "豹子") baozi = "3";
-                baoZiStr += string.IsNullOrEmpty(baozi) ? "" : (baozi + ",");
+                var value = jObject?[typeName]?.ToString() ?? "";
+                if (value == "组三") value = "1";
+                else if (value == "组六") value = "0";
+                else if (value == "豹子") value = "3";
+                baoZiStr += string.IsNullOrEmpty(value) ? "" : (value + ",");
             }
             // When nothing is ticked, no numbers are removed by shape.
             if (!string.IsNullOrEmpty(baoZiStr))
@@ -1147,8 +1145,8 @@ namespace Lottery.TrendTool
                     if (values[1] == values[2]) val += 1;
                     if (values[0] == values[2]) val += 1;
 
-                    var str = new List<int>(baoZiStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList());
-                    if (!str.Contains(val))
+                    var pairCounts = new List<int>(baoZiStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse));
+                    if (!pairCounts.Contains(val))
                     {
                         // After RemoveAt, the index steps back one so the element that moved into
                         // position i is not skipped.
@@ -1217,7 +1215,7 @@ namespace Lottery.TrendTool
 
                 for (int i = 0; i < numbers.Count; i++)
                 {
-                    string newno = numbers[i].ToString();
+                    string newno = numbers[i];
 
                     string[] nums = newno.Split(',');
 
@@ -1289,10 +1287,9 @@ namespace Lottery.TrendTool
             ///红6蓝1中4(不改变结果)
 
             #region 算码方法
-            StringBuilder strBuilder = new StringBuilder();
             string strR = string.Empty;
 
-            strBuilder = TrendChartBaseCode.BASE_SSQ_CODE;
+            StringBuilder strBuilder = TrendChartBaseCode.BASE_SSQ_CODE;
 
             strBuilder = strBuilder.Replace("\n", "     ");
             string[] IChk = strBuilder.ToString().Split(',');
@@ -1317,7 +1314,6 @@ namespace Lottery.TrendTool
                         strR += content[Convert.ToInt32(IChks2[j]) - 1];
                         if (iChr % iMod == 0)
                         {
-                            strR = strR.Substring(0, strR.Length);
                             strR += "+";
                         }
                         else
@@ -1334,7 +1330,7 @@ namespace Lottery.TrendTool
             string[] strings = strR.Split('+');
             foreach (string s in strings)
             {
-                numbers.Add(s.Substring(0, s.Length));
+                numbers.Add(s);
             }
             #endregion
         }
@@ -1345,7 +1341,7 @@ namespace Lottery.TrendTool
         /// </summary>
         private static string GetContentsData(TrendToolInfo content, FilterType filterType, JObject jObject)
         {
-            string filterName = "FilterName_" + content.Id.ToString();
+            string filterName = "FilterName_" + content.Id;
             string Contents = (jObject?[filterName]?.ToString() ?? "").Trim().Replace(" ", "");
             switch (filterType)
             {
@@ -1412,10 +1408,9 @@ namespace Lottery.TrendTool
 
             #region 算码
 
-            StringBuilder strBuilder = new StringBuilder();
             string strR = string.Empty;
 
-            strBuilder = TrendChartBaseCode.BSAE_QLC_CODE;
+            StringBuilder strBuilder = TrendChartBaseCode.BSAE_QLC_CODE;
 
             strBuilder = strBuilder.Replace("\n", "     ");
             string[] IChk = strBuilder.ToString().Split(',');
@@ -1438,7 +1433,6 @@ namespace Lottery.TrendTool
                         strR += content[Convert.ToInt32(IChks2[j]) - 1];
                         if (iChr % iMod == 0)
                         {
-                            strR = strR.Substring(0, strR.Length);
                             strR += "+";
                         }
                         else
@@ -1454,7 +1448,7 @@ namespace Lottery.TrendTool
 
             string[] articles = strR.Split('+');
 
-            numbers.AddRange(articles.Select(t => t.Substring(0, t.Length)).ToList());
+            numbers.AddRange(articles);
             #endregion
 
         }
@@ -1491,14 +1485,10 @@ namespace Lottery.TrendTool
 
             ///计算方法
 
-            StringBuilder strBuilder = new StringBuilder();
-
-            strBuilder = TrendChartBaseCode.BASE_DLT_CODE;
+            StringBuilder strBuilder = TrendChartBaseCode.BASE_DLT_CODE;
 
             strBuilder = strBuilder.Replace("\n", "     ");
             string[] IChk = strBuilder.ToString().Split(',');
-
-            int c = dltItemsl.Length;
 
             // The row for n base numbers is at index n - 7, and its entries are 1-based positions
             // into dltItemsl.
@@ -1516,7 +1506,6 @@ namespace Lottery.TrendTool
                         // Every 5 picked positions form one ticket.
                         if (iChr % 5 == 0)
                         {
-                            strR = strR.Substring(0, strR.Length);
                             strR += "+";
                         }
                         else

@@ -42,11 +42,11 @@ namespace Lottery.TrendTool.Tests
         public void Pailie5Routes()
         {
             Assert.Equal(new[] { "0" }, TrendToolRule.Filter_HeZhi012Rule("1,2,3,4,5"));
-            Assert.Equal(new[] { "00112" }, TrendToolRule.Filte_P5ZhuHe1Rule("2,4,6,7,9"));
-            Assert.Equal(new[] { "" }, TrendToolRule.Filte_P5ZhuHe0Rule("2,4,6,7,9"));
-            Assert.Equal(new[] { "" }, TrendToolRule.Filte_P5ZhuHe2Rule("2,4,6,7,9"));
-            Assert.Equal(new[] { "01122" }, TrendToolRule.Filte_P5ZhuHe0Rule("1,2,3,4,5"));
-            Assert.Equal(new[] { "" }, TrendToolRule.Filte_P5ZhuHe2Rule("1,1,0"));
+            Assert.Equal(new[] { "00112" }, TrendToolRule.Filter_P5ZhuHe1Rule("2,4,6,7,9"));
+            Assert.Equal(new[] { "" }, TrendToolRule.Filter_P5ZhuHe0Rule("2,4,6,7,9"));
+            Assert.Equal(new[] { "" }, TrendToolRule.Filter_P5ZhuHe2Rule("2,4,6,7,9"));
+            Assert.Equal(new[] { "01122" }, TrendToolRule.Filter_P5ZhuHe0Rule("1,2,3,4,5"));
+            Assert.Equal(new[] { "" }, TrendToolRule.Filter_P5ZhuHe2Rule("1,1,0"));
         }
         #endregion
 
