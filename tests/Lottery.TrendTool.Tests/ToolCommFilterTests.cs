@@ -5,7 +5,7 @@ using Xunit;
 namespace Lottery.TrendTool.Tests
 {
     /// <summary>
-    /// ToolCommFilter：选号组合与开奖号码(JOBS 8 到 14)
+    /// ToolCommFilter：选号组合与开奖号码
     /// </summary>
     public class ToolCommFilterTests
     {

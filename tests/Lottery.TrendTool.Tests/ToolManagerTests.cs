@@ -7,7 +7,7 @@ using Xunit;
 namespace Lottery.TrendTool.Tests
 {
     /// <summary>
-    /// ToolManager 在随库发布的工具页上(JOBS 1 到 7)
+    /// ToolManager 在随库发布的工具页上
     /// </summary>
     public class ToolManagerTests
     {
